@@ -30,6 +30,7 @@ public class GameTests {
 	[Fact]
 	public void MenuButtonsLoadTheirLevelsThenShowLoadingExceptInTheWebPlayer() {
 		Menu menu = Make<Menu>();
+		Send(menu, "OnGUI");
 		Application.platform = RuntimePlatform.WindowsWebPlayer;
 		Assert.Equal("Level1", Click(menu, 490, 380));
 		Assert.DoesNotContain("Loading...", $"{output}");
