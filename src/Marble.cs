@@ -37,6 +37,7 @@ public class Marble : MonoBehaviour {
 		forwardAmount = Input.GetAxis("ForwardBackward");
 		right = Input.GetButton("LeftRight");
 		rightAmount = Input.GetAxis("LeftRight");
+		jump = Input.GetButton("Jump");
 		
 	}
 	
