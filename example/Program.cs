@@ -2,9 +2,9 @@
 using System;
 using UnityEngine;
 
-Rigidbody marble = null;
-Transform spinner = null;
-string level = null;
+Rigidbody marble;
+Transform spinner;
+string level;
 Application.LoadLevel(args.Length > 0 ? args[0] : "Menu");
 Load();
 for (int frame = 1; Console.ReadLine() is string line; frame++) {
