@@ -9,9 +9,9 @@ public class Menu : MonoBehaviour {
 		if(gSkin) GUI.skin = gSkin;
 		else Debug.Log("StartMenuGUI : GUI Skin object missing!");
 		
-		GUIStyle a = new GUIStyle();
-		a.normal.background = backdrop;
-		GUI.Label( new Rect((Screen.width-Screen.height*2)*.75f,0,Screen.height*2, Screen.height), "", a);
+		GUIStyle style = new GUIStyle();
+		style.normal.background = backdrop;
+		GUI.Label( new Rect((Screen.width-Screen.height*2)*.75f,0,Screen.height*2, Screen.height), "", style);
 		
 		if (GUI.Button(new Rect(Screen.width/2-30 , Screen.height-400 ,160,70), "Campaign")) {
 			isLoading = true;
